@@ -4,9 +4,6 @@ namespace pellavel.Module.pub {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using pellavel.Module.BusinessObjects;
-    using pellavel.Module.pub.list;
-    using pellavel.Module.share;
     using DevExpress.ExpressApp;
     using DevExpress.ExpressApp.Actions;
     using DevExpress.ExpressApp.Templates;

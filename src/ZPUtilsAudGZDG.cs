@@ -6,9 +6,6 @@ using DevExpress.ExpressApp.DC;
 using DevExpress.Xpo;
 using pellavel.Module;
 using pellavel.Module.pub;
-using pellavel.Module.aud;
-using pellavel.Module.Win.pub;
-using pellavel.Module.Win.aud;
 using SpreadsheetGear;
 using DevExpress.ExpressApp.Xpo;
 namespace pellavel.Module.pub

@@ -4,7 +4,6 @@ namespace pellavel.Module.pub
     using DevExpress.ExpressApp.Actions;
     using DevExpress.ExpressApp.DC;
     using DevExpress.ExpressApp.Editors;
-    using DevExpress.ExpressApp.Layout;
     using DevExpress.ExpressApp.Model;
     using DevExpress.ExpressApp.SystemModule;
     using DevExpress.ExpressApp.Templates;

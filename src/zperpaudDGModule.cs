@@ -430,11 +430,10 @@ namespace pellavel.Module.pub
                 os.CommitChanges();
                 return true;
             }
-            // This branch does not return, so it falls through to return false even though result1
-            // was set.
             if (funID == "Get_XYH")
             {
                 result1 = ZPUtilsAudALL.Get_XYH(string.Empty, Guid.Empty);
+                return true;
             }
 
 			return false;
