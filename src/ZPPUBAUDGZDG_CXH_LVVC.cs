@@ -3,7 +3,6 @@ namespace pellavel.Module.pub {
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Windows.Forms;
     using DevExpress.ExpressApp;
     using DevExpress.ExpressApp.Actions;
     using DevExpress.ExpressApp.Templates;

@@ -1,0 +1,41 @@
+using DevExpress.ExpressApp;
+
+namespace pellavel.Module.pub
+{
+    /// <summary>
+    /// Base of controllers of a list nested in a detail view.
+    /// </summary>
+    public class NestedListViewControllerBase : ViewController
+    {
+        public NestedListViewControllerBase()
+        {
+            TargetViewNesting = Nesting.Nested;
+        }
+
+        /// <summary>
+        /// The detail view whose nested list this is.
+        /// </summary>
+        public DetailView CurParentDetailView
+        {
+            get
+            {
+                NestedFrame nf = Frame as NestedFrame;
+                return nf == null ? null : nf.ParentView;
+            }
+        }
+
+        /// <summary>
+        /// A list nested in a paper makes that paper the current one, so the rows made in the
+        /// list belong to it.
+        /// </summary>
+        protected override void OnActivated()
+        {
+            base.OnActivated();
+            ZPPUBAUDGZDG gz = CurParentDetailView == null ? null : CurParentDetailView.CurrentObject as ZPPUBAUDGZDG;
+            if (gz != null)
+            {
+                GVar.SVar.CurrentZPPUBAUDGZDGOid = gz.Oid;
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections;
+using DevExpress.Data.Filtering;
+using DevExpress.ExpressApp;
+using DevExpress.Xpo;
+
+namespace pellavel.Module.pub
+{
+    /// <summary>
+    /// Queries on sessions and on the objects of views.
+    /// </summary>
+    public class ZPUtilsSession
+    {
+        /// <summary>
+        /// Whether a stored object of the type fits the criteria.
+        /// </summary>
+        public static bool Count_Exist(Session session, Type type, string criteria)
+        {
+            return ZPUtilsaudZT.ZPSession(session).FindObject(type, CriteriaOperator.Parse(criteria)) != null;
+        }
+
+        public static IList GetViewXPCollection(View view)
+        {
+            return ((ListView)view).CollectionSource.List;
+        }
+
+        /// <summary>
+        /// Builds "member In (keys)" from the selected objects, or from all of the list; false
+        /// when there are none.
+        /// </summary>
+        public static bool GetViewOidCriteria(View view, string oidMember, ref CriteriaOperator cr, bool onlySelected)
+        {
+            IList objs = onlySelected ? view.SelectedObjects : GetViewXPCollection(view);
+            if (objs.Count == 0)
+            {
+                ZPUtilsCore.ShowSuccMsg("请先选择对象");
+                return false;
+            }
+            string keys = "";
+            foreach (ZPLiteBase obj in objs)
+            {
+                keys += (keys.Length == 0 ? "'" : ",'") + obj.Oid.ToString() + "'";
+            }
+            cr = CriteriaOperator.Parse(oidMember + " In (" + keys + ")");
+            return true;
+        }
+    }
+}
