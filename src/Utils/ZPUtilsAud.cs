@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
-using DevExpress.ExpressApp.Xpo;
 using DevExpress.Xpo;
 
 namespace pellavel.Module.pub

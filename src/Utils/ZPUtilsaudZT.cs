@@ -1,4 +1,3 @@
-using System;
 using DevExpress.ExpressApp;
 using DevExpress.ExpressApp.Model;
 using DevExpress.ExpressApp.Xpo;
