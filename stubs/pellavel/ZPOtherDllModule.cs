@@ -30,6 +30,18 @@ namespace pellavel.Module.pub
                 if (ar.File != null)
                 {
                     ar.File.CalOK = true;
+                    // Called without the caller's object space (re-fetch, batch 1.1), the
+                    // calculation stores its result itself, on its own copy of the paper.
+                    if (para1 == null)
+                    {
+                        IObjectSpace os = ZpmainRemoteClient.ZPApplication.CreateObjectSpace();
+                        ZPPUBAUDGZDG own = os.GetObjectByKey<ZPPUBAUDGZDG>(ar.Oid);
+                        if (own != null && own.File != null)
+                        {
+                            own.File.CalOK = true;
+                            os.CommitChanges();
+                        }
+                    }
                 }
                 msg = "底稿后台计算：" + para3 + ((bool)para4 ? "" : "(别名数据)");
             }
