@@ -40,7 +40,6 @@ namespace pellavel.Start
             ZPPUBMyUser user = os.CreateObject<ZPPUBMyUser>();
             user.FullName = "审计员";
             SecuritySystem.CurrentUserId = user.Oid;
-            SecuritySystem.CurrentUserName = user.FullName;
             ZPPUBGZDGTPLMaster master = os.CreateObject<ZPPUBGZDGTPLMaster>();
             ZPPUBGZDGTPLItemGroup group = os.CreateObject<ZPPUBGZDGTPLItemGroup>();
             group.Name = "实质性程序";

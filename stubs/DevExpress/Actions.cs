@@ -43,10 +43,6 @@ namespace DevExpress.ExpressApp
         protected virtual void OnActivated()
         {
         }
-
-        protected virtual void OnDeactivated()
-        {
-        }
     }
 
     public class ViewController : Controller

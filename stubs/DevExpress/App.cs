@@ -36,9 +36,6 @@ namespace DevExpress.ExpressApp.DC
     public interface IMemberInfo
     {
         string Name { get; }
-        Type MemberType { get; }
-        object GetValue(object obj);
-        void SetValue(object obj, object value);
     }
 
     public interface ITypeInfo
@@ -49,12 +46,9 @@ namespace DevExpress.ExpressApp.DC
         IMemberInfo FindMember(string name);
     }
 
-    public interface ITypesInfo
-    {
-        ITypeInfo FindTypeInfo(string fullName);
-        ITypeInfo FindTypeInfo(Type type);
-    }
-
+    /// <summary>
+    /// A business type and, for a member, one of its properties.
+    /// </summary>
     internal sealed class XafTypeInfo : ITypeInfo, IMemberInfo
     {
         private PropertyInfo property;
@@ -73,34 +67,20 @@ namespace DevExpress.ExpressApp.DC
         {
             get { return Type.FullName; }
         }
-        public Type MemberType
-        {
-            get { return property.PropertyType; }
-        }
 
         public IMemberInfo FindMember(string name)
         {
             PropertyInfo p = Type.GetProperty(name);
             return p == null ? null : new XafTypeInfo(Type) { property = p };
         }
-
-        public object GetValue(object obj)
-        {
-            return property.GetValue(obj, null);
-        }
-
-        public void SetValue(object obj, object value)
-        {
-            property.SetValue(obj, value, null);
-        }
     }
 }
 
 namespace DevExpress.ExpressApp
 {
-    public sealed class XafTypesInfo : ITypesInfo
+    public sealed class XafTypesInfo
     {
-        public static readonly ITypesInfo Instance = new XafTypesInfo();
+        public static readonly XafTypesInfo Instance = new XafTypesInfo();
 
         public ITypeInfo FindTypeInfo(string fullName)
         {
@@ -124,7 +104,6 @@ namespace DevExpress.ExpressApp
     public static class SecuritySystem
     {
         public static object CurrentUserId { get; set; }
-        public static string CurrentUserName { get; set; }
     }
 
     public class ModuleBase : Component
@@ -277,16 +256,6 @@ namespace DevExpress.ExpressApp
             return v;
         }
 
-        public string FindListViewId(Type type)
-        {
-            return type.Name + "_ListView";
-        }
-
-        public string FindDetailViewId(Type type)
-        {
-            return type.Name + "_DetailView";
-        }
-
         public IObjectSpace CreateObjectSpace()
         {
             return new XPObjectSpace(new Session(store));
@@ -299,7 +268,7 @@ namespace DevExpress.ExpressApp
 
         public ListView CreateListView(IObjectSpace objectSpace, Type objectType, bool isRoot)
         {
-            return CreateListView(FindListViewId(objectType), new CollectionSource(objectSpace, objectType), isRoot);
+            return CreateListView(objectType.Name + "_ListView", new CollectionSource(objectSpace, objectType), isRoot);
         }
 
         public DetailView CreateDetailView(IObjectSpace objectSpace, string detailViewId, bool isRoot, object obj)
@@ -309,7 +278,7 @@ namespace DevExpress.ExpressApp
 
         public DetailView CreateDetailView(IObjectSpace objectSpace, object obj)
         {
-            return CreateDetailView(objectSpace, FindDetailViewId(obj.GetType()), true, obj);
+            return CreateDetailView(objectSpace, obj.GetType().Name + "_DetailView", true, obj);
         }
 
         /// <summary>
@@ -350,11 +319,7 @@ namespace DevExpress.ExpressApp
     {
         public ShowViewSource(Frame sourceFrame, Actions.ActionBase sourceAction)
         {
-            SourceFrame = sourceFrame;
-            SourceAction = sourceAction;
         }
-        public Frame SourceFrame { get; private set; }
-        public Actions.ActionBase SourceAction { get; private set; }
     }
 
     public class ShowViewParameters

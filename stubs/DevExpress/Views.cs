@@ -31,8 +31,6 @@ namespace DevExpress.ExpressApp.Templates
 
     public sealed class TemplateContext
     {
-        public static readonly TemplateContext ApplicationWindow = new TemplateContext("ApplicationWindow");
-        public static readonly TemplateContext View = new TemplateContext("View");
         public static readonly TemplateContext PopupWindow = new TemplateContext("PopupWindow");
         private readonly string name;
 
@@ -99,11 +97,6 @@ namespace DevExpress.ExpressApp.Xpo
             return new XPCollection<T>(Session, criteria).Cast<T>().ToList();
         }
 
-        public void Delete(object obj)
-        {
-            Session.Delete(obj);
-        }
-
         public void CommitChanges()
         {
             Session.CommitChanges();
@@ -128,7 +121,6 @@ namespace DevExpress.ExpressApp
         T FindObject<T>(CriteriaOperator criteria);
         object FindObject(Type type, CriteriaOperator criteria);
         IList<T> GetObjects<T>(CriteriaOperator criteria);
-        void Delete(object obj);
         void CommitChanges();
         void Refresh();
     }
@@ -256,17 +248,6 @@ namespace DevExpress.ExpressApp
             foreach (object o in objects.Where(x => x != null))
             {
                 selection.Add(ObjectSpace.GetObject(o));
-            }
-        }
-
-        /// <summary>
-        /// The host's double-click on the selected rows.
-        /// </summary>
-        public void OnProcessSelectedItem()
-        {
-            if (ProcessSelectedItem != null)
-            {
-                ProcessSelectedItem(this, EventArgs.Empty);
             }
         }
     }
