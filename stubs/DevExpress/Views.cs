@@ -173,7 +173,7 @@ namespace DevExpress.ExpressApp
                 CriteriaOperator all = null;
                 foreach (CriteriaOperator c in Criteria.Values.Where(c => !ReferenceEquals(c, null)))
                 {
-                    all = ReferenceEquals(all, null) ? c : CriteriaOperator.Parse(all.LegacyToString() + " And " + c.LegacyToString());
+                    all = ReferenceEquals(all, null) ? c : new BinaryOperator { Op = "And", Left = all, Right = c };
                 }
                 if (!ReferenceEquals(all, null))
                 {
