@@ -1,4 +1,6 @@
+using System.ComponentModel;
 using DevExpress.ExpressApp;
+using DevExpress.ExpressApp.Actions;
 
 namespace pellavel.Module.pub
 {
@@ -25,12 +27,21 @@ namespace pellavel.Module.pub
         }
 
         /// <summary>
-        /// A list nested in a paper makes that paper the current one, so the rows made in the
-        /// list belong to it.
+        /// A list nested in a paper makes that paper the current one when it activates and when
+        /// one of its actions runs, so the rows made in the list belong to it.
         /// </summary>
         protected override void OnActivated()
         {
             base.OnActivated();
+            SetCurrentPaper(this, null);
+            foreach (ActionBase action in Actions)
+            {
+                action.Executing += SetCurrentPaper;
+            }
+        }
+
+        private void SetCurrentPaper(object sender, CancelEventArgs e)
+        {
             ZPPUBAUDGZDG gz = CurParentDetailView == null ? null : CurParentDetailView.CurrentObject as ZPPUBAUDGZDG;
             if (gz != null)
             {

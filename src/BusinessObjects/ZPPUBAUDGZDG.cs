@@ -223,18 +223,6 @@ namespace pellavel.Module.pub
             get { return GetCollection<ZPPUBAUDGZDG_SJCG>("ZPPUBAUDGZDG_SJCGs"); }
         }
 
-        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGFiles")]
-        public XPCollection<ZPPUBAUDGZDGFile> ZPPUBAUDGZDGFiles
-        {
-            get { return GetCollection<ZPPUBAUDGZDGFile>("ZPPUBAUDGZDGFiles"); }
-        }
-
-        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGSJJYs")]
-        public XPCollection<ZPPUBAUDGZDGSJJY> ZPPUBAUDGZDGSJJYs
-        {
-            get { return GetCollection<ZPPUBAUDGZDGSJJY>("ZPPUBAUDGZDGSJJYs"); }
-        }
-
         /// <summary>
         /// Papers this one is linked to (a conclusion paper to its evidence papers).
         /// </summary>
@@ -401,7 +389,6 @@ namespace pellavel.Module.pub
         {
         }
 
-        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGFiles")]
         public ZPPUBAUDGZDG ZPPUBAUDGZDG
         {
             get { return GetPropertyValue<ZPPUBAUDGZDG>("ZPPUBAUDGZDG"); }
@@ -418,7 +405,6 @@ namespace pellavel.Module.pub
         {
         }
 
-        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGSJJYs")]
         public ZPPUBAUDGZDG ZPPUBAUDGZDG
         {
             get { return GetPropertyValue<ZPPUBAUDGZDG>("ZPPUBAUDGZDG"); }

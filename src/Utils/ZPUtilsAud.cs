@@ -31,7 +31,18 @@ namespace pellavel.Module.pub
             ZPPUBAUDGZDG ar = os.CreateObject<ZPPUBAUDGZDG>();
             ar.DGSX = dgsx;
             ar.Code = ZPUtilsAudALL.Get_XYH(string.Empty, Guid.Empty);
-            ar.Name = dgsx == EnumDGSX.JL ? "审计小结" : dgsx == EnumDGSX.JLxg ? "结论性底稿" : dgsx.ToString();
+            if (dgsx == EnumDGSX.JL)
+            {
+                ar.Name = "审计小结";
+            }
+            else if (dgsx == EnumDGSX.JLxg)
+            {
+                ar.Name = "结论性底稿";
+            }
+            else
+            {
+                ar.Name = dgsx.ToString();
+            }
             foreach (ZPPUBAUDGZDG sel in selected)
             {
                 ZPPUBAUDGZDG_ZPPUBAUDGZDGGL gl = os.CreateObject<ZPPUBAUDGZDG_ZPPUBAUDGZDGGL>();

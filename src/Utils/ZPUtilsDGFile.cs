@@ -20,9 +20,15 @@ namespace pellavel.Module.pub
         {
             IObjectSpace os = ZpmainRemoteClient.ZPApplication.CreateObjectSpace();
             doc = (ZPLiteBase)os.GetObjectByKey(doc.GetType(), doc.Oid);
-            string dvid = doc is ZPPUBAUDGZDG
-                ? (string)ZPUtilsFun.ZP_GetObject(EnumDll.audDG, "Get_GZDG_DVID", doc, "")
-                : ZPUtilsCore.Get_View_Name(doc.GetType(), EnumDefaultView.DetailView);
+            string dvid;
+            if (doc is ZPPUBAUDGZDG)
+            {
+                dvid = (string)ZPUtilsFun.ZP_GetObject(EnumDll.audDG, "Get_GZDG_DVID", doc, "");
+            }
+            else
+            {
+                dvid = ZPUtilsCore.Get_View_Name(doc.GetType(), EnumDefaultView.DetailView);
+            }
             ZPUtilsXaf.Show(ZpmainRemoteClient.ZPApplication.CreateDetailView(os, dvid, true, doc), win, mode == EnumDocProMode.查看 ? ViewEditMode.View : ViewEditMode.Edit);
         }
 

@@ -43,9 +43,15 @@ namespace pellavel.Module.pub
             object r2 = null, r3 = null, r4 = null, r5 = null, r6 = null, r7 = null, r8 = null;
             foreach (ModuleBase m in ZpmainRemoteClient.ZPApplication.Modules)
             {
-                bool done = paras.Length > 5
-                    ? m.ZP_GetObjectM(funID, p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], ref result1, ref r2, ref r3, ref r4, ref r5, ref r6, ref r7, ref r8)
-                    : m.ZP_GetObject(funID, p[0], p[1], p[2], p[3], p[4], ref result1, ref r2, ref r3, ref r4, ref r5);
+                bool done;
+                if (paras.Length > 5)
+                {
+                    done = m.ZP_GetObjectM(funID, p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], ref result1, ref r2, ref r3, ref r4, ref r5, ref r6, ref r7, ref r8);
+                }
+                else
+                {
+                    done = m.ZP_GetObject(funID, p[0], p[1], p[2], p[3], p[4], ref result1, ref r2, ref r3, ref r4, ref r5);
+                }
                 if (done)
                 {
                     return true;

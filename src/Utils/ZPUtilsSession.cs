@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using DevExpress.Data.Filtering;
 using DevExpress.ExpressApp;
 using DevExpress.Xpo;
@@ -25,8 +26,8 @@ namespace pellavel.Module.pub
         }
 
         /// <summary>
-        /// Builds "member In (keys)" from the selected objects, or from all of the list; false
-        /// when there are none.
+        /// Builds "member In (?, ...)" with the keys of the selected objects, or of all of the
+        /// list, as parameters; false when there are none.
         /// </summary>
         public static bool GetViewOidCriteria(View view, string oidMember, ref CriteriaOperator cr, bool onlySelected)
         {
@@ -36,12 +37,14 @@ namespace pellavel.Module.pub
                 ZPUtilsCore.ShowSuccMsg("请先选择对象");
                 return false;
             }
-            string keys = "";
+            List<object> keys = new List<object>();
+            List<string> marks = new List<string>();
             foreach (ZPLiteBase obj in objs)
             {
-                keys += (keys.Length == 0 ? "'" : ",'") + obj.Oid.ToString() + "'";
+                keys.Add(obj.Oid);
+                marks.Add("?");
             }
-            cr = CriteriaOperator.Parse(oidMember + " In (" + keys + ")");
+            cr = CriteriaOperator.Parse(oidMember + " In (" + string.Join(",", marks.ToArray()) + ")", keys.ToArray());
             return true;
         }
     }

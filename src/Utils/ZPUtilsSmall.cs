@@ -104,7 +104,18 @@ namespace pellavel.Module.pub
             StringBuilder sb = new StringBuilder();
             foreach (char c in code.Trim())
             {
-                sb.Append(c == '\u3000' ? ' ' : c >= '\uFF01' && c <= '\uFF5E' ? (char)(c - 0xFEE0) : c);
+                if (c == '\u3000')
+                {
+                    sb.Append(' ');
+                }
+                else if (c >= '\uFF01' && c <= '\uFF5E')
+                {
+                    sb.Append((char)(c - 0xFEE0));
+                }
+                else
+                {
+                    sb.Append(c);
+                }
             }
             return sb.ToString().ToUpper();
         }

@@ -1,5 +1,5 @@
 // Stands in for DevExpress XAF controllers and actions: activation by view targets, action
-// lists of Active/Enabled keys, executing an action with the view's selection.
+// lists of Active keys, executing an action with the view's selection.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -131,12 +131,6 @@ namespace DevExpress.ExpressApp.Actions
             items[key] = value;
         }
 
-        public bool this[string key]
-        {
-            get { return !items.ContainsKey(key) || items[key]; }
-            set { items[key] = value; }
-        }
-
         public bool ResultValue
         {
             get { return items.Values.All(v => v); }
@@ -153,7 +147,6 @@ namespace DevExpress.ExpressApp.Actions
         protected ActionBase(IContainer container)
         {
             Active = new BoolList();
-            Enabled = new BoolList();
             if (container != null)
             {
                 container.Add(this);
@@ -176,22 +169,32 @@ namespace DevExpress.ExpressApp.Actions
         public SelectionDependencyType SelectionDependencyType { get; set; }
         public ActionItemPaintStyle PaintStyle { get; set; }
         public BoolList Active { get; private set; }
-        public BoolList Enabled { get; private set; }
         public Controller Controller { get; internal set; }
+        public event CancelEventHandler Executing;
 
         /// <summary>
-        /// Runs the handler with the view's selection when the action is active and enabled, the
-        /// user having confirmed its message, then shows the view the handler created.
+        /// Runs the handler with the view's selection when the action is active, the user having
+        /// confirmed its message and no Executing handler having cancelled, then shows the view
+        /// the handler created.
         /// </summary>
         protected bool Run(Action<SimpleActionExecuteEventArgs> raise, SimpleActionExecuteEventArgs args)
         {
-            if (!Active || !Enabled)
+            if (!Active)
             {
                 return false;
             }
             if (!string.IsNullOrEmpty(ConfirmationMessage))
             {
                 Console.WriteLine("确认: " + ConfirmationMessage);
+            }
+            CancelEventArgs cancel = new CancelEventArgs();
+            if (Executing != null)
+            {
+                Executing(this, cancel);
+            }
+            if (cancel.Cancel)
+            {
+                return false;
             }
             View view = Controller.Frame.View;
             args.SelectedObjects = view.SelectedObjects;
@@ -252,7 +255,6 @@ namespace DevExpress.ExpressApp.Actions
         {
             Items = new ChoiceActionItemCollection();
             Active = new BoolList();
-            Enabled = new BoolList();
         }
 
         public ChoiceActionItem(string caption, object data) : this()
@@ -270,7 +272,6 @@ namespace DevExpress.ExpressApp.Actions
         public bool BeginGroup { get; set; }
         public ChoiceActionItemCollection Items { get; private set; }
         public BoolList Active { get; private set; }
-        public BoolList Enabled { get; private set; }
     }
 
     public class SingleChoiceAction : ActionBase
@@ -313,11 +314,11 @@ namespace DevExpress.ExpressApp.Actions
         }
 
         /// <summary>
-        /// Runs the chosen item, when both the action and the item are active and enabled.
+        /// Runs the chosen item, when both the action and the item are active.
         /// </summary>
         public bool DoExecute(ChoiceActionItem item)
         {
-            if (!item.Active || !item.Enabled)
+            if (!item.Active)
             {
                 return false;
             }

@@ -235,11 +235,6 @@ namespace DevExpress.ExpressApp
             return v;
         }
 
-        internal IEnumerable<Type> ControllerTypes
-        {
-            get { return controllerTypes; }
-        }
-
         public IModelView FindModelView(string viewId)
         {
             ModelView v;

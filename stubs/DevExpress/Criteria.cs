@@ -79,9 +79,17 @@ namespace DevExpress.Data.Filtering
         {
             a = Normalize(a);
             b = Normalize(b);
-            if (a == null || b == null)
+            if (a == null && b == null)
             {
-                return a == null ? (b == null ? 0 : -1) : 1;
+                return 0;
+            }
+            if (a == null)
+            {
+                return -1;
+            }
+            if (b == null)
+            {
+                return 1;
             }
             decimal d;
             if (a is decimal && b is string && decimal.TryParse((string)b, NumberStyles.Any, CultureInfo.InvariantCulture, out d))
@@ -92,22 +100,9 @@ namespace DevExpress.Data.Filtering
             {
                 a = d;
             }
-            DateTime t;
-            if (a is DateTime && b is string && DateTime.TryParse((string)b, CultureInfo.InvariantCulture, DateTimeStyles.None, out t))
-            {
-                b = t;
-            }
-            if (b is DateTime && a is string && DateTime.TryParse((string)a, CultureInfo.InvariantCulture, DateTimeStyles.None, out t))
-            {
-                a = t;
-            }
             if (a is decimal && b is decimal)
             {
                 return ((decimal)a).CompareTo((decimal)b);
-            }
-            if (a is DateTime && b is DateTime)
-            {
-                return ((DateTime)a).CompareTo((DateTime)b);
             }
             if (a is Guid || b is Guid)
             {
@@ -133,10 +128,6 @@ namespace DevExpress.Data.Filtering
             if (n is decimal)
             {
                 return ((decimal)n).ToString(CultureInfo.InvariantCulture);
-            }
-            if (v is DateTime)
-            {
-                v = ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             return "'" + v.ToString().Replace("'", "''") + "'";
         }
@@ -180,11 +171,11 @@ namespace DevExpress.Data.Filtering
 
         internal override object Evaluate(object obj)
         {
-            if (Op == "And")
+            if (Op == "&&")
             {
                 return Truth(Left.Evaluate(obj)) && Truth(Right.Evaluate(obj));
             }
-            if (Op == "Or")
+            if (Op == "||")
             {
                 return Truth(Left.Evaluate(obj)) || Truth(Right.Evaluate(obj));
             }
@@ -192,18 +183,13 @@ namespace DevExpress.Data.Filtering
             object b = Right.Evaluate(obj);
             if (a == null || b == null)
             {
-                return Op == "=" ? a == b : (Op == "<>" ? a != b : false);
+                return Op == "=" && a == b;
             }
-            int c = CompareValues(a, b);
-            switch (Op)
+            if (Op == "=")
             {
-                case "=": return c == 0;
-                case "<>": return c != 0;
-                case ">": return c > 0;
-                case "<": return c < 0;
-                case ">=": return c >= 0;
-                default: return c <= 0;
+                return CompareValues(a, b) == 0;
             }
+            return CompareValues(a, b) > 0;
         }
 
         public override string LegacyToString()
@@ -212,33 +198,19 @@ namespace DevExpress.Data.Filtering
         }
     }
 
-    internal sealed class NotOperator : CriteriaOperator
-    {
-        public CriteriaOperator Operand;
-
-        internal override object Evaluate(object obj)
-        {
-            return !Truth(Operand.Evaluate(obj));
-        }
-
-        public override string LegacyToString()
-        {
-            return "Not " + Operand.LegacyToString();
-        }
-    }
-
     internal sealed class NullOperator : CriteriaOperator
     {
         public CriteriaOperator Operand;
+        public bool Not;
 
         internal override object Evaluate(object obj)
         {
-            return Operand.Evaluate(obj) == null;
+            return (Operand.Evaluate(obj) == null) != Not;
         }
 
         public override string LegacyToString()
         {
-            return Operand.LegacyToString() + " Is Null";
+            return Operand.LegacyToString() + (Not ? " Is Not Null" : " Is Null");
         }
     }
 
@@ -260,7 +232,7 @@ namespace DevExpress.Data.Filtering
     }
 
     /// <summary>
-    /// Recursive-descent parser: or, and, not, comparison, operand.
+    /// Recursive-descent parser: or, and, comparison, operand.
     /// </summary>
     internal sealed class CriteriaParser
     {
@@ -321,36 +293,21 @@ namespace DevExpress.Data.Filtering
         private CriteriaOperator ParseOr()
         {
             CriteriaOperator left = ParseAnd();
-            while (Take("||") || Take("Or"))
+            while (Take("||"))
             {
-                left = new BinaryOperator { Op = "Or", Left = left, Right = ParseAnd() };
+                left = new BinaryOperator { Op = "||", Left = left, Right = ParseAnd() };
             }
             return left;
         }
 
         private CriteriaOperator ParseAnd()
         {
-            CriteriaOperator left = ParseNot();
-            while (Take("&&") || Take("And"))
+            CriteriaOperator left = ParseComparison();
+            while (Take("&&"))
             {
-                left = new BinaryOperator { Op = "And", Left = left, Right = ParseNot() };
+                left = new BinaryOperator { Op = "&&", Left = left, Right = ParseComparison() };
             }
             return left;
-        }
-
-        private CriteriaOperator ParseNot()
-        {
-            if (Take("Not") || (!Peek("!=") && Take("!")))
-            {
-                return new NotOperator { Operand = ParseNot() };
-            }
-            return ParseComparison();
-        }
-
-        private bool Peek(string token)
-        {
-            SkipSpace();
-            return string.Compare(text, pos, token, 0, token.Length, StringComparison.Ordinal) == 0;
         }
 
         private CriteriaOperator ParseComparison()
@@ -363,10 +320,8 @@ namespace DevExpress.Data.Filtering
                 {
                     throw Error("Null expected");
                 }
-                CriteriaOperator n = new NullOperator { Operand = left };
-                return not ? new NotOperator { Operand = n } : n;
+                return new NullOperator { Operand = left, Not = not };
             }
-            bool notIn = Take("Not");
             if (Take("In"))
             {
                 InOperator op = new InOperator { Operand = left };
@@ -383,18 +338,12 @@ namespace DevExpress.Data.Filtering
                 {
                     throw Error(") expected");
                 }
-                return notIn ? (CriteriaOperator)new NotOperator { Operand = op } : op;
+                return op;
             }
-            if (notIn)
+            foreach (string op in new[] { "=", ">" })
             {
-                throw Error("In expected");
-            }
-            string[] ops = { "==", "<>", "!=", ">=", "<=", "=", ">", "<" };
-            foreach (string o in ops)
-            {
-                if (Take(o))
+                if (Take(op))
                 {
-                    string op = o == "==" ? "=" : (o == "!=" ? "<>" : o);
                     return new BinaryOperator { Op = op, Left = left, Right = ParseOperand() };
                 }
             }
@@ -486,7 +435,7 @@ namespace DevExpress.Data.Filtering
                     case "true": return new ValueOperand { Value = true };
                     case "false": return new ValueOperand { Value = false };
                     case "null": return new ValueOperand { Value = null };
-                    case "and": case "or": case "not": case "is": case "in":
+                    case "not": case "is": case "in":
                         throw Error("operand expected before " + word);
                 }
                 return new PropertyOperand { Path = word };

@@ -31,18 +31,7 @@ namespace DevExpress.ExpressApp.Templates
 
     public sealed class TemplateContext
     {
-        public static readonly TemplateContext PopupWindow = new TemplateContext("PopupWindow");
-        private readonly string name;
-
-        public TemplateContext(string name)
-        {
-            this.name = name;
-        }
-
-        public override string ToString()
-        {
-            return name;
-        }
+        public static readonly TemplateContext PopupWindow = new TemplateContext();
     }
 }
 
@@ -173,7 +162,7 @@ namespace DevExpress.ExpressApp
                 CriteriaOperator all = null;
                 foreach (CriteriaOperator c in Criteria.Values.Where(c => !ReferenceEquals(c, null)))
                 {
-                    all = ReferenceEquals(all, null) ? c : new BinaryOperator { Op = "And", Left = all, Right = c };
+                    all = ReferenceEquals(all, null) ? c : new BinaryOperator { Op = "&&", Left = all, Right = c };
                 }
                 if (!ReferenceEquals(all, null))
                 {
@@ -199,7 +188,6 @@ namespace DevExpress.ExpressApp
             Id = model.Id;
             ObjectSpace = objectSpace;
             ObjectTypeInfo = XafTypesInfo.Instance.FindTypeInfo(model.ModelClass);
-            Caption = model.Id;
         }
 
         public XafApplication Application { get; private set; }
@@ -207,7 +195,6 @@ namespace DevExpress.ExpressApp
         public IObjectSpace ObjectSpace { get; private set; }
         public ITypeInfo ObjectTypeInfo { get; private set; }
         public object Tag { get; set; }
-        public string Caption { get; set; }
         public abstract object CurrentObject { get; set; }
         public abstract IList SelectedObjects { get; }
     }
@@ -248,6 +235,17 @@ namespace DevExpress.ExpressApp
             foreach (object o in objects.Where(x => x != null))
             {
                 selection.Add(ObjectSpace.GetObject(o));
+            }
+        }
+
+        /// <summary>
+        /// The host processes the selected row (a double-click): raises ProcessSelectedItem.
+        /// </summary>
+        public void ProcessSelection()
+        {
+            if (ProcessSelectedItem != null)
+            {
+                ProcessSelectedItem(this, EventArgs.Empty);
             }
         }
     }

@@ -60,7 +60,8 @@ namespace pellavel.Module.pub
             }
             else if (funID == "SJCX_MB_Read")
             {
-                // Counts the template sheets the paper lacks: the audit programs it would read.
+                // Reads the audit programs: adds the template sheets the paper lacks, in the
+                // session given, and answers how many it added.
                 ZPPUBAUDGZDG ar = (ZPPUBAUDGZDG)para1;
                 List<string> have = new List<string>();
                 foreach (ZPPUBAUDGZDGSheet s in ar.ZPPUBAUDGZDGSheets)
@@ -72,6 +73,10 @@ namespace pellavel.Module.pub
                 {
                     if (!have.Contains(s.SheetName))
                     {
+                        ZPPUBAUDGZDGSheet sheet = new ZPPUBAUDGZDGSheet((DevExpress.Xpo.Session)para2);
+                        sheet.Code = s.Code;
+                        sheet.SheetName = s.SheetName;
+                        ar.ZPPUBAUDGZDGSheets.Add(sheet);
                         cnt++;
                     }
                 }
