@@ -223,6 +223,12 @@ namespace pellavel.Module.pub
             get { return GetCollection<ZPPUBAUDGZDG_SJCG>("ZPPUBAUDGZDG_SJCGs"); }
         }
 
+        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGFiles")]
+        public XPCollection<ZPPUBAUDGZDGFile> ZPPUBAUDGZDGFiles
+        {
+            get { return GetCollection<ZPPUBAUDGZDGFile>("ZPPUBAUDGZDGFiles"); }
+        }
+
         /// <summary>
         /// Papers this one is linked to (a conclusion paper to its evidence papers).
         /// </summary>
@@ -389,6 +395,7 @@ namespace pellavel.Module.pub
         {
         }
 
+        [Association("ZPPUBAUDGZDG-ZPPUBAUDGZDGFiles")]
         public ZPPUBAUDGZDG ZPPUBAUDGZDG
         {
             get { return GetPropertyValue<ZPPUBAUDGZDG>("ZPPUBAUDGZDG"); }
