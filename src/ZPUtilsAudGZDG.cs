@@ -365,9 +365,9 @@ namespace pellavel.Module.pub
                 if (tmpZPPUBCWJKFXDGGroupItem.KJDG && tmpZPPUBCWJKFXDGGroupItem.IncludeZPPUBGZDGTPLItem != null)
                 {
                     bool tmpnewbz =false;
-                    // When a template has been deleted this returns null, and the to-do call that
-                    // follows reads curZPPUBAUDGZDG.Oid.
+                    // When a template has been deleted this returns null, and the item gets no to-do.
                     ZPPUBAUDGZDG curZPPUBAUDGZDG = MakeZPPUBGZDGTPLItemOid(tmpObjectSpace1, tmpZPPUBCWJKFXDGGroupItem.IncludeZPPUBGZDGTPLItem.Oid.ToString(), EnumAudDGJZRQ.当前日期, GVar.SVar.ZPAUDAccountEndYear, GVar.SVar.ZPAUDAccountEndMonth, EnumXAFWin.无显示, true, false, ref tmpnewbz);
+                    if (curZPPUBAUDGZDG == null) continue;
                     foreach (ZPPUBMyUser tmpZPPUBMyUser in listFDBUser)
                     {
                         // Each user is reloaded into this object space so the to-do item and the

@@ -46,6 +46,7 @@ namespace pellavel.Module.pub
             fuFileStream.Position = 0;
             curar.File.DocType = SelDocType;
             curar.File.LoadFromStream(Path.GetFileName(impFileName), fuFileStream);
+            fuFileStream.Close();
             // CalOK = true marks the file as not needing the background Excel calculation when the
             // paper is opened later.
             curar.File.CalOK=true;

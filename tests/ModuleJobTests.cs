@@ -74,6 +74,7 @@ namespace pellavel.Module.Tests
             File.WriteAllBytes(path, Encoding.UTF8.GetBytes("约定书正文"));
             CallM("FileToAudGZDG", null, null, false, "Z01", "外来约定书", path, "外部", false);
             CallM("FileToAudGZDG", null, null, false, "Z01", "另一份", path, "外部", false);
+            File.WriteAllBytes(path, Encoding.UTF8.GetBytes("改写"));
             File.Delete(path);
             ZPPUBAUDGZDG paper = All<ZPPUBAUDGZDG>().Single();
             Assert.Equal("Z01 外来约定书", paper.ToString());
@@ -147,6 +148,10 @@ namespace pellavel.Module.Tests
             }
             List<ZPPUBMyUser> users = new List<ZPPUBMyUser> { os.CreateObject<ZPPUBMyUser>(), os.CreateObject<ZPPUBMyUser>() };
             os.CommitChanges();
+            ZPPUBCWJKFXDGGroupItem gone = os.CreateObject<ZPPUBCWJKFXDGGroupItem>();
+            gone.IncludeZPPUBGZDGTPLItem = App.CreateObjectSpace().CreateObject<ZPPUBGZDGTPLItem>();
+            gone.KJDG = true;
+            group.ZPPUBCWJKFXDGGroupItems.Add(gone);
             ZPUtilsFun.ZP_GetObject(EnumDll.audDG, "FXDGGroup", group, users);
             List<ZPPUBAUDGZDG> papers = All<ZPPUBAUDGZDG>();
             List<ZPPUBNewToDo> todos = All<ZPPUBNewToDo>();
@@ -157,6 +162,7 @@ namespace pellavel.Module.Tests
                 Assert.Equal(users.Select(u => u.Oid).OrderBy(g => g), todos.Where(t => t.ObjOid == p.Oid.ToString()).Select(t => t.ZPPUBMyUser.Oid).OrderBy(g => g));
             }
             Assert.Contains(todos, t => t.Name == "C1 货币资金审定表_底稿生成完成");
+            Assert.Equal("底稿模版已经不存在:" + gone.IncludeZPPUBGZDGTPLItem.Oid, Messages.Last());
         }
 
         [Fact]
