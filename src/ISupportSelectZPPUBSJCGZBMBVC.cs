@@ -36,11 +36,11 @@ namespace pellavel.Module.pub
         /// Adds one ZPPUBAUDGZDG_SJCG row for each template and item pair not yet present, then
         /// commits and refreshes.
         /// </summary>
-        private void SomeMethod(IList selectedObjects)
+        private void ProcessSelectedObjects(IList selectedObjects)
         {
             List<string> xRefList = new List<string>();
             string objOids = string.Empty;
-            ListView view1 = (ListView)View;
+            ListView nestedListView = (ListView)View;
             foreach (ZPPUBAUDGZDG_SJCG obj1 in ZPUtilsSession.GetViewXPCollection(View))
             {
                 if ((obj1.ZPPUBSJCGZBMB != null) && (obj1.ZPPUBSJCGZBMBItem != null))
@@ -56,7 +56,7 @@ namespace pellavel.Module.pub
             {
                 // The template is looked up again in the nested list's object space, because the
                 // selected object comes from the popup's object space.
-                ZPPUBSJCGZBMB objNew = view1.CollectionSource.ObjectSpace.GetObjectByKey<ZPPUBSJCGZBMB>(obj.Oid);
+                ZPPUBSJCGZBMB objNew = nestedListView.CollectionSource.ObjectSpace.GetObjectByKey<ZPPUBSJCGZBMB>(obj.Oid);
                 foreach (ZPPUBSJCGZBMBItem objItem in objNew.ZPPUBSJCGZBMBItems)
                 {
                     objOids = obj.Oid.ToString() + objItem.Oid.ToString();
@@ -64,26 +64,26 @@ namespace pellavel.Module.pub
                     {
                         // New rows are not added to the collection source by hand; the refresh
                         // after commit brings them into the list.
-                        var itemnew = view1.ObjectSpace.CreateObject<ZPPUBAUDGZDG_SJCG>();
+                        var itemnew = nestedListView.ObjectSpace.CreateObject<ZPPUBAUDGZDG_SJCG>();
                         itemnew.ZPPUBSJCGZBMB = objNew;
                         itemnew.ZPPUBSJCGZBMBItem = objItem;
                     }
                 }
             }
             // Unlike the working-paper link controller, this one saves straight away.
-            view1.ObjectSpace.CommitChanges();
-            view1.ObjectSpace.Refresh();
+            nestedListView.ObjectSpace.CommitChanges();
+            nestedListView.ObjectSpace.Refresh();
         }
         #endregion
 
         private void listView_ProcessSelectedItem(object sender, EventArgs e)
         {
-            SomeMethod(ZPUtilsCore.eSelectedObj(((ListView)sender).SelectedObjects));
+            ProcessSelectedObjects(ZPUtilsCore.eSelectedObj(((ListView)sender).SelectedObjects));
         }
 
         private void AcceptAction_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
-            SomeMethod(ZPUtilsCore.eSelectedObj(e.SelectedObjects));
+            ProcessSelectedObjects(ZPUtilsCore.eSelectedObj(e.SelectedObjects));
         }
 
         private void ZPPUBSJCGZBMBVC_simple_Execute(object sender, DevExpress.ExpressApp.Actions.SimpleActionExecuteEventArgs e)

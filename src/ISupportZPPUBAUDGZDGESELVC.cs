@@ -43,17 +43,17 @@ namespace pellavel.Module.pub
         /// Adds one link row per selected working paper that is not already linked and is not the
         /// parent detail object itself.
         /// </summary>
-        private void SomeMethod(IList selectedObjects)
+        private void ProcessSelectedObjects(IList selectedObjects)
         {
             List<string> xRefList = new List<string>();
             string oidx = string.Empty;
             string propertyName = string.Empty;
-            ListView View1 = (ListView)View;
+            ListView nestedListView = (ListView)View;
 
-            if (View1.ObjectTypeInfo.FindMember("LJZPPUBAUDGZDG") != null) { propertyName = "LJZPPUBAUDGZDG"; }
+            if (nestedListView.ObjectTypeInfo.FindMember("LJZPPUBAUDGZDG") != null) { propertyName = "LJZPPUBAUDGZDG"; }
             // Checked after the reference member, so when a type has both members the Oid string
             // form wins.
-            if (View1.ObjectTypeInfo.FindMember("ZPPUBAUDGZDGOid") != null) { propertyName = "ZPPUBAUDGZDGOid"; }
+            if (nestedListView.ObjectTypeInfo.FindMember("ZPPUBAUDGZDGOid") != null) { propertyName = "ZPPUBAUDGZDGOid"; }
             if (string.IsNullOrEmpty(propertyName))
             {
                 ZPUtilsCore.ZPShowErrMessage("当前对象没有与工作底稿关联字段");
@@ -70,9 +70,9 @@ namespace pellavel.Module.pub
                 }
                 else
                 {
-                    ZPPUBAUDGZDG tm = (ZPPUBAUDGZDG)obj1.GetMemberValue(propertyName);
-                    if (tm == null) { continue; }
-                    oidx = tm.Oid.ToString();
+                    ZPPUBAUDGZDG tmpZPPUBAUDGZDG = (ZPPUBAUDGZDG)obj1.GetMemberValue(propertyName);
+                    if (tmpZPPUBAUDGZDG == null) { continue; }
+                    oidx = tmpZPPUBAUDGZDG.Oid.ToString();
                 }
                 if ((!string.IsNullOrEmpty(oidx)) && (xRefList.IndexOf(oidx) < 0)) xRefList.Add(oidx);
             }
@@ -84,7 +84,7 @@ namespace pellavel.Module.pub
                 oidx = obj.Oid.ToString();
                 if (xRefList.IndexOf(oidx) < 0)
                 {
-                    ZPLiteBase zPPUBAUDGZDG_ZPPUBAUDGZDGGL = (ZPLiteBase)View1.ObjectSpace.CreateObject(View1.ObjectTypeInfo.Type);
+                    ZPLiteBase zPPUBAUDGZDG_ZPPUBAUDGZDGGL = (ZPLiteBase)nestedListView.ObjectSpace.CreateObject(nestedListView.ObjectTypeInfo.Type);
                     if (propertyName == "ZPPUBAUDGZDGOid")
                     {
                         zPPUBAUDGZDG_ZPPUBAUDGZDGGL.SetMemberValue(propertyName, obj.Oid);
@@ -95,11 +95,11 @@ namespace pellavel.Module.pub
                     {
                         // The reference is fetched from the nested list's object space, because
                         // the selected object belongs to the popup's separate object space.
-                        zPPUBAUDGZDG_ZPPUBAUDGZDGGL.SetMemberValue(propertyName, View1.CollectionSource.ObjectSpace.GetObjectByKey<ZPPUBAUDGZDG>(obj.Oid));
+                        zPPUBAUDGZDG_ZPPUBAUDGZDGGL.SetMemberValue(propertyName, nestedListView.CollectionSource.ObjectSpace.GetObjectByKey<ZPPUBAUDGZDG>(obj.Oid));
                     }
                     // Rows are only added to the collection and not committed here; saving is left
                     // to the parent detail view.
-                    View1.CollectionSource.List.Add(zPPUBAUDGZDG_ZPPUBAUDGZDGGL);
+                    nestedListView.CollectionSource.List.Add(zPPUBAUDGZDG_ZPPUBAUDGZDGGL);
                 }
             }
         }
@@ -107,12 +107,12 @@ namespace pellavel.Module.pub
 
         private void listView_ProcessSelectedItem(object sender, EventArgs e)
         {
-            SomeMethod(ZPUtilsCore.eSelectedObj(((ListView)sender).SelectedObjects));
+            ProcessSelectedObjects(ZPUtilsCore.eSelectedObj(((ListView)sender).SelectedObjects));
         }
 
         private void AcceptAction_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
-            SomeMethod(ZPUtilsCore.eSelectedObj(e.SelectedObjects));
+            ProcessSelectedObjects(ZPUtilsCore.eSelectedObj(e.SelectedObjects));
         }
 
         private void ISupportZPPUBAUDGZDGESELVC_simple_Execute(object sender, DevExpress.ExpressApp.Actions.SimpleActionExecuteEventArgs e)
