@@ -41,16 +41,16 @@ namespace pellavel.Module.pub
 
         private void ZPPUBAUDGZDG_ZGZZ_LVVC_SimpleAction_Execute(object sender, SimpleActionExecuteEventArgs e)
         {
-            string siffer;
+            string strF;
             // The filter limits papers to those marked for the report within the current
             // ZPPUBDBCWCX and the current account book.
-            siffer = string.Format(" ISRUBG=1 &&  ZPPUBDBCWCX='{0}'", GVar.SVar.CurrentZPPUBDBCWCXOid);
-            siffer += string.Format(" && ZPAUDAccountBookOid='{0}'",GVar.SVar.CurrentZPAUDAccountBookOid);
-            object XAdata189 = null;
+            strF = string.Format(" ISRUBG=1 &&  ZPPUBDBCWCX='{0}'", GVar.SVar.CurrentZPPUBDBCWCXOid);
+            strF += string.Format(" && ZPAUDAccountBookOid='{0}'",GVar.SVar.CurrentZPAUDAccountBookOid);
+            object objV = null;
             // The summary text comes back through the ref argument and is converted to a string
             // for display.
-            ZPUtilsFun.ZP_GetObject(DevExpress.ExpressApp.Utils.EnumDll.DLL_ZPPubHR_ZPAud, "Get_GZDG_QD", siffer, false, ref XAdata189);
-            string msgINFO = ZPUtilsCore.ZPObjToString(XAdata189);
+            ZPUtilsFun.ZP_GetObject(DevExpress.ExpressApp.Utils.EnumDll.DLL_ZPPubHR_ZPAud, "Get_GZDG_QD", strF, false, ref objV);
+            string msgINFO = ZPUtilsCore.ZPObjToString(objV);
             ZPUtilsCore.ZPShowMessage(DevExpress.ExpressApp.Utils.EnumPromptMessage.Info, "底稿问题汇总(审计报告用)", msgINFO);
         }
     }

@@ -70,113 +70,112 @@ namespace pellavel.Module.pub
         {
 
             bool retValue = false;
-            DevExpress.ExpressApp.IObjectSpace iospXY2 = this.Application.CreateObjectSpace();
-            string siffer;
+            DevExpress.ExpressApp.IObjectSpace tmpObjectSpace = this.Application.CreateObjectSpace();
+            string strF;
 
-            XPCollection<ZPPUBGZDG_SJZG> lst00 = new XPCollection<ZPPUBGZDG_SJZG>(((XPObjectSpace)(iospXY2)).Session, CriteriaOperator.Parse(criteriaSJZGstr));
-            ZPPUBGZDG_SJZG newStats;
+            XPCollection<ZPPUBGZDG_SJZG> listZPPUBGZDG_SJZG = new XPCollection<ZPPUBGZDG_SJZG>(((XPObjectSpace)(tmpObjectSpace)).Session, CriteriaOperator.Parse(criteriaSJZGstr));
+            ZPPUBGZDG_SJZG curZPPUBGZDG_SJZG;
 
-            Dictionary<string, ZPPUBGZDG_SJZG> LstCurrentObj = null;
-            LstCurrentObj = new Dictionary<string, ZPPUBGZDG_SJZG>();
+            Dictionary<string, ZPPUBGZDG_SJZG> curZPPUBGZDG_SJZGs = new Dictionary<string, ZPPUBGZDG_SJZG>();
             string SrcOid = string.Empty;
             UInt32 maxseqid = 0;
             // This indexes existing rows by SrcOid and finds the highest SeqId. Rows with an empty
             // SrcOid are skipped in both steps. New rows then number on from max+1. For example,
             // with existing SeqIds 3 and 7, new rows get 8, 9 and so on.
-            foreach (ZPPUBGZDG_SJZG newCriteriaCpl in lst00)
+            foreach (ZPPUBGZDG_SJZG tmpZPPUBGZDG_SJZG in listZPPUBGZDG_SJZG)
             {
-                SrcOid = newCriteriaCpl.SrcOid;
+                SrcOid = tmpZPPUBGZDG_SJZG.SrcOid;
                 if (!string.IsNullOrEmpty(SrcOid))
                 {
-                    if (!LstCurrentObj.ContainsKey(SrcOid))
+                    if (!curZPPUBGZDG_SJZGs.ContainsKey(SrcOid))
                     {
                         // For a duplicate SrcOid, only the first row is kept, so later duplicates
                         // are never updated.
-                        LstCurrentObj.Add(SrcOid, newCriteriaCpl);
+                        curZPPUBGZDG_SJZGs.Add(SrcOid, tmpZPPUBGZDG_SJZG);
                     }
-                    if (newCriteriaCpl.SeqId > maxseqid)
+                    if (tmpZPPUBGZDG_SJZG.SeqId > maxseqid)
                     {
-                        maxseqid = newCriteriaCpl.SeqId;
+                        maxseqid = tmpZPPUBGZDG_SJZG.SeqId;
                     }
                 }
             }
             maxseqid++;
 
-            siffer = string.Format("ZPPUBDBCWCX='{0}' && ISRUBG=true", GVar.SVar.CurrentZPPUBDBCWCXOid);
-            XPCollection<ZPPUBAUDGZDG> lst01 = new XPCollection<ZPPUBAUDGZDG>(((XPObjectSpace)(iospXY2)).Session, CriteriaOperator.Parse(siffer));
-            foreach (ZPPUBAUDGZDG newCriteria01 in lst01)
+            strF = string.Format("ZPPUBDBCWCX='{0}' && ISRUBG=true", GVar.SVar.CurrentZPPUBDBCWCXOid);
+            XPCollection<ZPPUBAUDGZDG> listZPPUBAUDGZDG = new XPCollection<ZPPUBAUDGZDG>(((XPObjectSpace)(tmpObjectSpace)).Session, CriteriaOperator.Parse(strF));
+            foreach (ZPPUBAUDGZDG tmpZPPUBAUDGZDG in listZPPUBAUDGZDG)
             {
-                SrcOid = ((ZPLiteBase)newCriteria01).Oid.ToString();
-                if (!LstCurrentObj.ContainsKey(SrcOid))
+                SrcOid = tmpZPPUBAUDGZDG.Oid.ToString();
+                if (!curZPPUBGZDG_SJZGs.ContainsKey(SrcOid))
                 {
-                    newStats = iospXY2.CreateObject<ZPPUBGZDG_SJZG>();
-                    newStats.SJZGFL = ((EnumSJZGFL)(0));
-                    newStats.SrcOid = SrcOid;
-                    LstCurrentObj.Add(SrcOid, newStats);
+                    curZPPUBGZDG_SJZG = tmpObjectSpace.CreateObject<ZPPUBGZDG_SJZG>();
+                    curZPPUBGZDG_SJZG.SJZGFL = EnumSJZGFL.审计问题;
+                    curZPPUBGZDG_SJZG.SrcOid = SrcOid;
+                    curZPPUBGZDG_SJZGs.Add(SrcOid, curZPPUBGZDG_SJZG);
                     // The SrcOid is added to the dictionary as soon as the row is made. A source
                     // met again later in the same run updates this row instead of making a second
                     // one.
-                    newStats.SeqId = maxseqid;
+                    curZPPUBGZDG_SJZG.SeqId = maxseqid;
                     maxseqid++;
                 }
                 else
                 {
-                    newStats = LstCurrentObj[SrcOid];
+                    curZPPUBGZDG_SJZG = curZPPUBGZDG_SJZGs[SrcOid];
                     if (!boolReDo)
                     {
                         continue;
                     }
                 }
-                newStats.Name = newCriteria01.Name;
-                newStats.FGZY = newCriteria01.FGZY;
-                newStats.WGWJJE = newCriteria01.WGWJJE;
+                curZPPUBGZDG_SJZG.Name = tmpZPPUBAUDGZDG.Name;
+                curZPPUBGZDG_SJZG.FGZY = tmpZPPUBAUDGZDG.FGZY;
+                curZPPUBGZDG_SJZG.WGWJJE = tmpZPPUBAUDGZDG.WGWJJE;
                 // HXGLYJ is filled only when empty, so text the user edited survives a redo.
-                if (string.IsNullOrEmpty(newStats.HXGLYJ))
+                if (string.IsNullOrEmpty(curZPPUBGZDG_SJZG.HXGLYJ))
                 {
-                    newStats.HXGLYJ = newCriteria01.HXGLYJ;
+                    curZPPUBGZDG_SJZG.HXGLYJ = tmpZPPUBAUDGZDG.HXGLYJ;
                 }
                 retValue = true;
                 // Commits per record, so rows already written stay saved if a later record fails.
-                iospXY2.CommitChanges();
+                tmpObjectSpace.CommitChanges();
             }
 
             // These records are selected through their parent paper's ZPPUBDBCWCX, not through the
             // ISRUBG flag.
-            siffer = string.Format("ZPPUBAUDGZDG.ZPPUBDBCWCX='{0}'", GVar.SVar.CurrentZPPUBDBCWCXOid);
-            XPCollection<ZPPUBAUDGZDGSJJY> lst20 = new XPCollection<ZPPUBAUDGZDGSJJY>(((XPObjectSpace)(iospXY2)).Session, CriteriaOperator.Parse(siffer));
-            foreach (ZPPUBAUDGZDGSJJY newCriteria20 in lst20)
+            strF = string.Format("ZPPUBAUDGZDG.ZPPUBDBCWCX='{0}'", GVar.SVar.CurrentZPPUBDBCWCXOid);
+            XPCollection<ZPPUBAUDGZDGSJJY> listZPPUBAUDGZDGSJJY = new XPCollection<ZPPUBAUDGZDGSJJY>(((XPObjectSpace)(tmpObjectSpace)).Session, CriteriaOperator.Parse(strF));
+            foreach (ZPPUBAUDGZDGSJJY tmpZPPUBAUDGZDGSJJY in listZPPUBAUDGZDGSJJY)
             {
-                SrcOid = ((ZPLiteBase)newCriteria20).Oid.ToString();
-                if (!LstCurrentObj.ContainsKey(SrcOid))
+                SrcOid = tmpZPPUBAUDGZDGSJJY.Oid.ToString();
+                if (!curZPPUBGZDG_SJZGs.ContainsKey(SrcOid))
                 {
-                    newStats = iospXY2.CreateObject<ZPPUBGZDG_SJZG>();
-                    newStats.SJZGFL = ((EnumSJZGFL)(206));
-                    newStats.SrcOid = SrcOid;
-                    newStats.SeqId = maxseqid;
+                    curZPPUBGZDG_SJZG = tmpObjectSpace.CreateObject<ZPPUBGZDG_SJZG>();
+                    curZPPUBGZDG_SJZG.SJZGFL = EnumSJZGFL.审计建议;
+                    curZPPUBGZDG_SJZG.SrcOid = SrcOid;
+                    curZPPUBGZDG_SJZG.SeqId = maxseqid;
                     maxseqid++;
-                    LstCurrentObj.Add(SrcOid, newStats);
+                    curZPPUBGZDG_SJZGs.Add(SrcOid, curZPPUBGZDG_SJZG);
                 }
                 else
                 {
-                    newStats = LstCurrentObj[SrcOid];
+                    curZPPUBGZDG_SJZG = curZPPUBGZDG_SJZGs[SrcOid];
                     if (!boolReDo)
                     {
                         continue;
                     }
                 }
-                newStats.Name = newCriteria20.Name;
+                curZPPUBGZDG_SJZG.Name = tmpZPPUBAUDGZDGSJJY.Name;
                 // HXGLYJ takes priority for the issue text. SJWT is the fallback when HXGLYJ is
                 // empty. This overwrites whatever the row held before.
-                newStats.SJWT = newCriteria20.HXGLYJ;
-                if (string.IsNullOrEmpty(newStats.SJWT))
+                curZPPUBGZDG_SJZG.SJWT = tmpZPPUBAUDGZDGSJJY.HXGLYJ;
+                if (string.IsNullOrEmpty(curZPPUBGZDG_SJZG.SJWT))
                 {
-                    newStats.SJWT = newCriteria20.SJWT;
+                    curZPPUBGZDG_SJZG.SJWT = tmpZPPUBAUDGZDGSJJY.SJWT;
                 }
-                iospXY2.CommitChanges();
+                tmpObjectSpace.CommitChanges();
                 retValue = true;
             }
 
-            iospXY2.CommitChanges();
+            tmpObjectSpace.CommitChanges();
             return retValue;
         }
 
