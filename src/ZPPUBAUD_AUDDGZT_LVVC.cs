@@ -49,24 +49,24 @@ namespace pellavel.Module.pub
             foreach (ZPPUBAUDGZDG obj in ZPUtilsCore.eSelectedObj(e.SelectedObjects))
             {
                 // Only papers created by the current user are reset; other selected papers are
-                // skipped without any message. The state goes back to 0, and the return, submit
-                // and four review levels are cleared. Convert.ToDateTime(null) yields
+                // skipped without any message. The state goes back to 未送签, and the return,
+                // submit and four review levels are cleared. Convert.ToDateTime(null) yields
                 // DateTime.MinValue, not null.
-                if (((ZPLiteBase)(((ZPPUBBZDJSHBase)(obj)).CreateUser)).Oid.ToString() == SecuritySystem.CurrentUserId.ToString())
+                if (obj.CreateUser.Oid.ToString() == SecuritySystem.CurrentUserId.ToString())
                 {
-                    ((ZPPUBBZDJSHBase)(obj)).AUDDGZT = (EnumAUDDGZT)(0);
-                    ((ZPPUBBZDJSHBase)(obj)).AuditTuihuiUser1 = null;
-                    ((ZPPUBBZDJSHBase)(obj)).AuditTuihuiDate1 = Convert.ToDateTime(null);
-                    ((ZPPUBBZDJSHBase)(obj)).DGTJDate = Convert.ToDateTime(null);
+                    obj.AUDDGZT = EnumAUDDGZT.未送签;
+                    obj.AuditTuihuiUser1 = null;
+                    obj.AuditTuihuiDate1 = Convert.ToDateTime(null);
+                    obj.DGTJDate = Convert.ToDateTime(null);
 
-                    ((ZPPUBBZDJSHBase)(obj)).AuditUser1 = null;
-                    ((ZPPUBBZDJSHBase)(obj)).AuditDate1 = Convert.ToDateTime(null);
-                    ((ZPPUBBZDJSHBase)(obj)).AuditUser2 = null;
-                    ((ZPPUBBZDJSHBase)(obj)).AuditDate2 = Convert.ToDateTime(null);
-                    ((ZPPUBBZDJSHBase)(obj)).AuditUser3 = null;
-                    ((ZPPUBBZDJSHBase)(obj)).AuditDate3 = Convert.ToDateTime(null);
-                    ((ZPPUBBZDJSHBase)(obj)).AuditUser4 = null;
-                    ((ZPPUBBZDJSHBase)(obj)).AuditDate4 = Convert.ToDateTime(null);
+                    obj.AuditUser1 = null;
+                    obj.AuditDate1 = Convert.ToDateTime(null);
+                    obj.AuditUser2 = null;
+                    obj.AuditDate2 = Convert.ToDateTime(null);
+                    obj.AuditUser3 = null;
+                    obj.AuditDate3 = Convert.ToDateTime(null);
+                    obj.AuditUser4 = null;
+                    obj.AuditDate4 = Convert.ToDateTime(null);
                 }
             }
             // The commit saves all reset rows together, and the refresh reloads the list.
