@@ -41,13 +41,13 @@ namespace pellavel.Module.pub {
         }
 
         private void ZPPUBAUDGZDG_CXH_LVVC_SimpleAction_Execute(object sender, SimpleActionExecuteEventArgs e) {
-            IList i_L_selected = ZPUtilsCore.SelectedObj(View);
+            IList objectsToProcess = ZPUtilsCore.SelectedObj(View);
             // An empty selection stops here with a prompt, so the build call never gets an empty
             // list.
-            if (i_L_selected.Count == 0) {
+            if (objectsToProcess.Count == 0) {
                 ZPUtilsCore.ShowSuccMsg("先选择工作底稿！"); return;
             }
-            ZPUtilsAud.ZPPUBAUDGZDG_QZD_Pro(EnumDGSX.底稿详细循环表, i_L_selected, e.ShowViewParameters);
+            ZPUtilsAud.ZPPUBAUDGZDG_QZD_Pro(EnumDGSX.底稿详细循环表, objectsToProcess, e.ShowViewParameters);
         }
     }
 

@@ -235,7 +235,7 @@ namespace pellavel.Module.pub
                     if (curZPPUBParaOther.PLBGFHRBZ && curZPPUBParaOther.PLBGFHR != System.Guid.Empty)
                     {
                         // Choosing a reviewer also moves the paper to the signed state.
-                        tmpZPPUBAUDGZDG.AuditUser1=((DevExpress.ExpressApp.View)curView).ObjectSpace.GetObjectByKey<ZPPUBMyUser>(curZPPUBParaOther.PLBGFHR);
+                        tmpZPPUBAUDGZDG.AuditUser1=curView.ObjectSpace.GetObjectByKey<ZPPUBMyUser>(curZPPUBParaOther.PLBGFHR);
                         tmpZPPUBAUDGZDG.AUDDGZT = EnumAUDDGZT.已签字2;
                     }
                     if (curZPPUBParaOther.PLBGFHRQBZ)
@@ -251,7 +251,7 @@ namespace pellavel.Module.pub
                     {
                         if (curZPPUBParaOther.PLBGBZRBZ && curZPPUBParaOther.PLBGBZR != System.Guid.Empty)
                         {
-                            tmpZPPUBAUDGZDG.CreateUser=((DevExpress.ExpressApp.View)curView).ObjectSpace.GetObjectByKey<ZPPUBMyUser>(curZPPUBParaOther.PLBGBZR);
+                            tmpZPPUBAUDGZDG.CreateUser=curView.ObjectSpace.GetObjectByKey<ZPPUBMyUser>(curZPPUBParaOther.PLBGBZR);
                         }
                         if (curZPPUBParaOther.PLBGBZRQBZ)
                         {
@@ -835,22 +835,22 @@ namespace pellavel.Module.pub
             }
             strData = ZPUtils.ZPGetMSToEndStr(strData, "~");
             IObjectSpace objectSpace = ZpmainRemoteClient.ZPApplication.CreateObjectSpace();
-            ZPPUBGZDGTPLItem zzp = objectSpace.FindObject<ZPPUBGZDGTPLItem>(CriteriaOperator.Parse("Oid=?", strData));
-            if (zzp == null)
+            ZPPUBGZDGTPLItem curZPPUBGZDGTPLItem = objectSpace.FindObject<ZPPUBGZDGTPLItem>(CriteriaOperator.Parse("Oid=?", strData));
+            if (curZPPUBGZDGTPLItem == null)
             {
                 return;
             }
-            bool bb = false;
+            bool makeNew = false;
             ZPPUBAUDGZDG curZPPUBAUDGZDG = null;
             // An item that allows repeats always creates a new paper, with no lookup.
-            if (zzp.YXCF && ZpmainRemoteClient.XTVersion != EnumVersion.管理咨询1)
+            if (curZPPUBGZDGTPLItem.YXCF && ZpmainRemoteClient.XTVersion != EnumVersion.管理咨询1)
             {
                 // 默认允许插入的底稿，才能多次生成
-                bb = true;
+                makeNew = true;
             }
             else
             {
-                string strF = string.Format("ZPPUBDBCWCX='{0}'  && ZPPUBGZDGTPLItem.Oid='{1}' ", GVar.SVar.CurrentZPPUBDBCWCXOid, zzp.Oid.ToString());
+                string strF = string.Format("ZPPUBDBCWCX='{0}'  && ZPPUBGZDGTPLItem.Oid='{1}' ", GVar.SVar.CurrentZPPUBDBCWCXOid, curZPPUBGZDGTPLItem.Oid.ToString());
                 if (ZPUtilsaudZT.Get_ZPPUBDBCWCX().XMDGGL != EnumXMDGGL.同项目年度共账套)
                 {
                     strF += string.Format(" &&  ZPAUDAccountBookOid='{0}'  ", GVar.SVar.CurrentZPAUDAccountBookOid);
@@ -862,16 +862,16 @@ namespace pellavel.Module.pub
                 curZPPUBAUDGZDG = objectSpace.FindObject<ZPPUBAUDGZDG>(CriteriaOperator.Parse(strF));
                 if (curZPPUBAUDGZDG == null)
                 {
-                    bb = true;
+                    makeNew = true;
                 }
             }
-            if (bb)
+            if (makeNew)
             {
 
 
                 curZPPUBAUDGZDG = objectSpace.CreateObject<ZPPUBAUDGZDG>();
                 ZPUtilsCore.SetRefreshTable(typeof(ZPPUBAUDGZDG));
-                curZPPUBAUDGZDG.ZPPUBGZDGTPLItem = zzp;
+                curZPPUBAUDGZDG.ZPPUBGZDGTPLItem = curZPPUBGZDGTPLItem;
                 // 需要这样做一下2015/05/18测试出现的问题
                 curZPPUBAUDGZDG.UpdateMasterMember();
                 objectSpace.CommitChanges();
@@ -921,8 +921,8 @@ namespace pellavel.Module.pub
                 objectsToProcess = ZPUtilsCore.eSelectedObj(e.SelectedObjects);
                 foreach (ZPPUBBZDJSHBase tmpZPPUBAUDGZDG in objectsToProcess)
                 {
-                    Guid aa = tmpZPPUBAUDGZDG.CreateUser.Oid;
-                    if (aa.ToString() == SecuritySystem.CurrentUserId.ToString() || ZPUtilsCore.IsAdmin())
+                    Guid createUserOid = tmpZPPUBAUDGZDG.CreateUser.Oid;
+                    if (createUserOid.ToString() == SecuritySystem.CurrentUserId.ToString() || ZPUtilsCore.IsAdmin())
                     {
                         if (tmpZPPUBAUDGZDG.AUDDGZT != EnumAUDDGZT.已签字2)//未送签时可反复操作
                         {
@@ -943,8 +943,8 @@ namespace pellavel.Module.pub
                 objectsToProcess = ZPUtilsCore.eSelectedObj(e.SelectedObjects);
                 foreach (ZPPUBBZDJSHBase tmpZPPUBAUDGZDG in objectsToProcess)
                 {
-                    Guid aa = tmpZPPUBAUDGZDG.CreateUser.Oid;
-                    if (aa.ToString() == SecuritySystem.CurrentUserId.ToString() || ZPUtilsCore.IsAdmin())
+                    Guid createUserOid = tmpZPPUBAUDGZDG.CreateUser.Oid;
+                    if (createUserOid.ToString() == SecuritySystem.CurrentUserId.ToString() || ZPUtilsCore.IsAdmin())
                     {
                         if (tmpZPPUBAUDGZDG.AUDDGZT == EnumAUDDGZT.编制完成)//未送签时可反复操作
                         {
