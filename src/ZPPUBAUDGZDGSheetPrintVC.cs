@@ -37,29 +37,29 @@ namespace pellavel.Module.pub
         private void ZPPUBAUDGZDGSheetPrintVC_Pro(bool printbz)
         {
             // Copies the selection once, so that both passes below go over the same objects.
-            ArrayList at = new ArrayList((ICollection)ZPUtilsCore.SelectedObj(View));
+            ArrayList selectedSheets = new ArrayList(ZPUtilsCore.SelectedObj(View));
 
             List<ZPPUBAUDGZDG> xRefList = new List<ZPPUBAUDGZDG>();
-            foreach (ZPPUBAUDGZDGSheet obj1 in at)
+            foreach (ZPPUBAUDGZDGSheet tmpZPPUBAUDGZDGSheet in selectedSheets)
             {
                 // Reference comparison keeps each working paper once, in the order it first
                 // appears.
-                if (xRefList.IndexOf(obj1.ZPPUBAUDGZDG) < 0)
+                if (xRefList.IndexOf(tmpZPPUBAUDGZDGSheet.ZPPUBAUDGZDG) < 0)
                 {
-                    xRefList.Add(obj1.ZPPUBAUDGZDG);
+                    xRefList.Add(tmpZPPUBAUDGZDGSheet.ZPPUBAUDGZDG);
                 }
 
             }
-            foreach (ZPPUBAUDGZDG obj2 in xRefList)
+            foreach (ZPPUBAUDGZDG curZPPUBAUDGZDG in xRefList)
             {
                 List<string> sheetList = new List<string>();
-                foreach (ZPPUBAUDGZDGSheet tmsheet in at)
+                foreach (ZPPUBAUDGZDGSheet tmsheet in selectedSheets)
                 {
                     // Sheet names keep their selection order inside each working paper.
-                    if (tmsheet.ZPPUBAUDGZDG == obj2) { sheetList.Add(tmsheet.SheetName); }
+                    if (tmsheet.ZPPUBAUDGZDG == curZPPUBAUDGZDG) { sheetList.Add(tmsheet.SheetName); }
                 }
                 // printbz is inverted because the last argument means preview, not print.
-                ZPUtilsBook.DGSheet_Excel_PL_Print(obj2, sheetList, !printbz);
+                ZPUtilsBook.DGSheet_Excel_PL_Print(curZPPUBAUDGZDG, sheetList, !printbz);
             }
             ZPUtilsCore.StopDisplayMsg();
         }
