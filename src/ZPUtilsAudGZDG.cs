@@ -147,9 +147,8 @@ namespace pellavel.Module.pub
                 // A file whose CalOK flag is false is recalculated even when recal is false.
                 if (recal || !curZPPUBAUDGZDG.File.CalOK)
                 {
-                    // The result is not read; only the changes it makes in this object space are
-                    // committed next.
-                    object tmpresultBool = ZPUtilsFun.ZP_GetObject(EnumDll.pellavel_aud_Contract, "Excel_GZDG_HTSC", tmpObjectSpace, curZPPUBAUDGZDG, curZPPUBAUDGZDG.Name, true);
+                    // Only the changes the call makes in this object space are committed next.
+                    ZPUtilsFun.ZP_GetObject(EnumDll.pellavel_aud_Contract, "Excel_GZDG_HTSC", tmpObjectSpace, curZPPUBAUDGZDG, curZPPUBAUDGZDG.Name, true);
                     tmpObjectSpace.CommitChanges();
                 }
             }
@@ -268,7 +267,7 @@ namespace pellavel.Module.pub
 
                 if (recal || !curZPPUBAUDGZDG.File.CalOK)
                 {
-                    object tmpresultBool = ZPUtilsFun.ZP_GetObject(EnumDll.pellavel_aud_Contract, "Excel_GZDG_HTSC", tmpObjectSpace1, curZPPUBAUDGZDG, curZPPUBAUDGZDG.Name, true);
+                    ZPUtilsFun.ZP_GetObject(EnumDll.pellavel_aud_Contract, "Excel_GZDG_HTSC", tmpObjectSpace1, curZPPUBAUDGZDG, curZPPUBAUDGZDG.Name, true);
                     tmpObjectSpace1.CommitChanges();
                     
                 }
@@ -367,7 +366,10 @@ namespace pellavel.Module.pub
                     bool tmpnewbz =false;
                     // When a template has been deleted this returns null, and the item gets no to-do.
                     ZPPUBAUDGZDG curZPPUBAUDGZDG = MakeZPPUBGZDGTPLItemOid(tmpObjectSpace1, tmpZPPUBCWJKFXDGGroupItem.IncludeZPPUBGZDGTPLItem.Oid.ToString(), EnumAudDGJZRQ.当前日期, GVar.SVar.ZPAUDAccountEndYear, GVar.SVar.ZPAUDAccountEndMonth, EnumXAFWin.无显示, true, false, ref tmpnewbz);
-                    if (curZPPUBAUDGZDG == null) continue;
+                    if (curZPPUBAUDGZDG == null)
+                    {
+                        continue;
+                    }
                     foreach (ZPPUBMyUser tmpZPPUBMyUser in listFDBUser)
                     {
                         // Each user is reloaded into this object space so the to-do item and the
