@@ -471,14 +471,14 @@ namespace pellavel.Module.pub
                                         {
                                             if (curZPPUBGZDGTPLItemGroupItem.IncludeZPPUBGZDGTPLItem.SelDocType == EnumDocType.excel)
                                             {
-                                                { continue; }
+                                                continue;
                                             }
                                         }
                                         if (SortType == 2)
                                         {
                                             if (curZPPUBGZDGTPLItemGroupItem.IncludeZPPUBGZDGTPLItem.SelDocType == EnumDocType.word)
                                             {
-                                                { continue; }
+                                                continue;
                                             }
                                         }
                                         bool newMade = false;
@@ -544,14 +544,14 @@ namespace pellavel.Module.pub
                             {
                                 if (curZPPUBGZDGTPLItemGroupItem.IncludeZPPUBGZDGTPLItem.SelDocType == EnumDocType.excel)
                                 {
-                                    { continue; }
+                                    continue;
                                 }
                             }
                             if (SortType == 2)
                             {
                                 if (curZPPUBGZDGTPLItemGroupItem.IncludeZPPUBGZDGTPLItem.SelDocType == EnumDocType.word)
                                 {
-                                    { continue; }
+                                    continue;
                                 }
                             }
                             bool newMade = false;
